@@ -19,7 +19,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using static Microsoft.Office.Interop.PowerPoint.PpSlideShowState;
-using static Program;
+using static WorshipTime.Program;
 
 using ppApplication       = Microsoft.Office.Interop.PowerPoint.Application;
 using ppPresentation      = Microsoft.Office.Interop.PowerPoint.Presentation;

@@ -12,7 +12,7 @@ namespace WorshipTime
     public partial class Form1 
     {
         //song display
-		internal bool IsImage(string img)
+		internal static bool IsImage(string img)
 		{
 
             img = img.ToLower().AfterLast(".");
@@ -677,6 +677,7 @@ namespace WorshipTime
 
                     try
                     {
+                        powerPoint = new System.Diagnostics.Process();
                         powerPoint.StartInfo.FileName = "C:\\Program Files\\LibreOffice\\program\\simpress.exe";
                         powerPoint.StartInfo.Arguments = " --show \"" + g_song.Background + "\"";
 

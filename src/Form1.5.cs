@@ -5,7 +5,9 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using LibVLCSharp.Shared;
@@ -421,6 +423,94 @@ namespace WorshipTime
 
 
 
+
+        /// <summary>
+        /// Stores the song in the song database, replacing the stored song with the same Id or
+        /// else the one stored under previousTitle (the song's own AugmentedTitle when null), and
+        /// refreshes the database list. The meeting's copy under that title is replaced, keeping
+        /// its place; a song the meeting does not hold is added when addToMeeting is set.
+        /// </summary>
+        internal void StoreSong(Song song, bool addToMeeting, string previousTitle = null)
+        {
+            string key = previousTitle ?? song.AugmentedTitle;
+            Directory.CreateDirectory(Path.GetDirectoryName(songDb));
+            using (var db = new LiteDatabase(songDb))
+            {
+                var songs = db.GetCollection<Song>("songs", BsonAutoId.ObjectId);
+                Song stored = song.Id != null && song.Id.IsObjectId ? songs.FindById(song.Id) : null;
+                if (stored == null)
+                    stored = songs.FindOne(x => x.AugmentedTitle == key);
+                song.Id = stored?.Id;
+                if (stored != null)
+                    songs.Update(song);
+                else
+                    songs.Insert(song);
+            }
+            g_SongsInDatabase = new List<string>(ListSongsInDatabase());
+            databaseSongsCombo.DataSource = new BindingSource(g_SongsInDatabase, null);
+
+            if (g_songs.ContainsKey(key))
+            {
+                // Rebuilt in the same order, so a changed title keeps the song's place.
+                var meeting = g_songs.ToList();
+                g_songs.Clear();
+                foreach (var kvp in meeting)
+                    g_songs.Add(kvp.Key == key ? song.AugmentedTitle : kvp.Key, kvp.Key == key ? song : kvp.Value);
+                songsCombo.Items[songsCombo.Items.IndexOf(key)] = song.AugmentedTitle;
+            }
+            else if (addToMeeting && !g_songs.ContainsKey(song.AugmentedTitle))
+            {
+                g_songs.Add(song.AugmentedTitle, song);
+                songsCombo.Items.Add(song.AugmentedTitle);
+            }
+            else
+                return;
+            if (g_song != null && g_song.AugmentedTitle == key)
+            {
+                g_song = song;
+                songsCombo.SelectedItem = song.AugmentedTitle;
+                songsCombo_SelectedIndexChanged(null, null);
+            }
+            SaveCurrentSongList();
+        }
+
+        /// <summary>
+        /// Takes a page the SongSelect browser reached. A chord sheet goes to doDyslexiaMode. A
+        /// lyrics page, marked by "CCLI Song #", becomes a song: the first h1 or h2 is the title,
+        /// each h3 names a part whose lines are the following paragraph's lines, the element of
+        /// class "author" holds the author and the one of class "copyright" the copyright. The
+        /// song is stored and added to the meeting. Other pages change nothing.
+        /// </summary>
+        internal void ProcessDocument(string html)
+        {
+            if (html.Contains("ChordSheetViewerContainer"))
+            {
+                doDyslexiaMode(html);
+                return;
+            }
+            if (!html.Contains("CCLI Song #")) return;
+
+            Func<string, string> text = fragment => WebUtility.HtmlDecode(Regex.Replace(fragment, "<[^>]*>", "")).Trim();
+            var options = RegexOptions.Singleline | RegexOptions.IgnoreCase;
+            var title = Regex.Match(html, "<h[12][^>]*>(.*?)</h[12]>", options);
+            if (!title.Success || text(title.Groups[1].Value).Length == 0) return;
+
+            Song song = new Song();
+            song.Title = text(title.Groups[1].Value);
+            song.AugmentedTitle = song.Title;
+            song.Author = text(Regex.Match(html, "class=\"[^\"]*author[^\"]*\"[^>]*>(.*?)</", options).Groups[1].Value);
+            song.Copyright = text(Regex.Match(html, "class=\"[^\"]*copyright[^\"]*\"[^>]*>(.*?)</", options).Groups[1].Value);
+            song.Background = "";
+            foreach (Match part in Regex.Matches(html, "<h3[^>]*>(.*?)</h3>\\s*<p[^>]*>(.*?)</p>", options))
+            {
+                string name = text(part.Groups[1].Value);
+                if (name.Length == 0 || song.Items.ContainsKey(name)) continue;
+                song.ItemKeys.Add(name);
+                song.Items.Add(name, Regex.Split(part.Groups[2].Value, "<br\\s*/?>", options).Select(text).Where(l => l.Length > 0).ToList());
+            }
+            if (song.ItemKeys.Count == 0) return;
+            StoreSong(song, true);
+        }
 
         #region Button Events
 

@@ -690,6 +690,7 @@ namespace WorshipTime
             this.databaseSongsCombo.Name = "databaseSongsCombo";
             this.databaseSongsCombo.Size = new System.Drawing.Size(549, 33);
             this.databaseSongsCombo.TabIndex = 9;
+            this.databaseSongsCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.DatabaseSongsCombo_KeyUp);
             this.databaseSongsCombo.Tag = "";
             this.toolTip1.SetToolTip(this.databaseSongsCombo, "Start typing name of song, or use dropdown");
             // 
@@ -709,6 +710,7 @@ namespace WorshipTime
             this.bibleSearchCombo.Tag = "";
             this.toolTipLong.SetToolTip(this.bibleSearchCombo, "Type reference, e.g. Ex 15 or Gal 3;2-8\n Then press Enter.");
             this.bibleSearchCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.bibleSearchCombo_KeyDown);
+            this.bibleSearchCombo.SelectedIndexChanged += new System.EventHandler(this.BibleSearchCombo_SelectedIndexChanged);
             // 
             // bibleVersionCombo
             // 
@@ -723,6 +725,7 @@ namespace WorshipTime
             this.bibleVersionCombo.TabIndex = 21;
             this.toolTipLong.SetToolTip(this.bibleVersionCombo, "Choose a Bible translation.");
             this.bibleVersionCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.bibleSearchCombo_KeyDown);
+            this.bibleVersionCombo.SelectedValueChanged += new System.EventHandler(this.BibleVersionCombo_SelectedValueChanged);
             // 
             // button_addSongToMeeting
             // 
@@ -776,6 +779,7 @@ namespace WorshipTime
             this.playButtonY.TabIndex = 0;
             this.toolTip1.SetToolTip(this.playButtonY, "Play/pause the media");
             this.playButtonY.Click += new System.EventHandler(this.playButtonY_click);
+            this.playButtonY.MouseLeave += new System.EventHandler(this.PlayButtonY_MouseLeave);
             // 
             // rewindToStartButtonY
             // 
@@ -802,6 +806,7 @@ namespace WorshipTime
             this.rewindButtonY.TabIndex = 2;
             this.toolTip1.SetToolTip(this.rewindButtonY, "Rewind");
             this.rewindButtonY.Click += new System.EventHandler(this.rewindButtonY_click);
+            this.rewindButtonY.MouseLeave += new System.EventHandler(this.RewindButtonY_MouseLeave);
             // 
             // fastFwdButtonY
             // 
@@ -814,6 +819,7 @@ namespace WorshipTime
             this.fastFwdButtonY.TabIndex = 3;
             this.toolTip1.SetToolTip(this.fastFwdButtonY, "Fast Forward");
             this.fastFwdButtonY.Click += new System.EventHandler(this.fastFwdButtonY_click);
+            this.fastFwdButtonY.MouseLeave += new System.EventHandler(this.FastFwdButtonY_MouseLeave);
             // 
             // muteButtonY
             // 
@@ -842,6 +848,7 @@ namespace WorshipTime
             this.toolTip1.SetToolTip(this.volUpButtonY, "Increase the volume");
             this.volUpButtonY.UseVisualStyleBackColor = false;
             this.volUpButtonY.Click += new System.EventHandler(this.volUpButtonY_click);
+            this.volUpButtonY.MouseLeave += new System.EventHandler(this.volUpButtonY_MouseLeave);
             // 
             // volDownButtonY
             // 
@@ -856,6 +863,7 @@ namespace WorshipTime
             this.toolTip1.SetToolTip(this.volDownButtonY, "Decrease the volume");
             this.volDownButtonY.UseVisualStyleBackColor = false;
             this.volDownButtonY.Click += new System.EventHandler(this.volDownButtonY_click);
+            this.volDownButtonY.MouseLeave += new System.EventHandler(this.volDownButtonY_MouseLeave);
             // 
             // powerPointControls
             // 
@@ -889,6 +897,8 @@ namespace WorshipTime
             this.previousPptSlide.TabIndex = 0;
             this.toolTip1.SetToolTip(this.previousPptSlide, "Previous slide");
             this.previousPptSlide.UseVisualStyleBackColor = false;
+            this.previousPptSlide.Click += new System.EventHandler(this.previousPptSlide_click);
+            this.previousPptSlide.MouseLeave += new System.EventHandler(this.previousPptSlide_MouseLeave);
             // 
             // nextPptSlide
             // 
@@ -902,6 +912,8 @@ namespace WorshipTime
             this.nextPptSlide.TabIndex = 1;
             this.toolTip1.SetToolTip(this.nextPptSlide, "Next slide");
             this.nextPptSlide.UseVisualStyleBackColor = false;
+            this.nextPptSlide.Click += new System.EventHandler(this.nextPptSlide_click);
+            this.nextPptSlide.MouseLeave += new System.EventHandler(this.nextPptSlide_MouseLeave);
             // 
             // restartPpt
             // 
@@ -915,6 +927,7 @@ namespace WorshipTime
             this.restartPpt.TabIndex = 2;
             this.toolTip1.SetToolTip(this.restartPpt, "Restart presentation");
             this.restartPpt.UseVisualStyleBackColor = false;
+            this.restartPpt.Click += new System.EventHandler(this.restartPpt_click);
             // 
             // autoAdvancePpt
             // 
@@ -928,6 +941,7 @@ namespace WorshipTime
             this.autoAdvancePpt.TabIndex = 4;
             this.toolTip1.SetToolTip(this.autoAdvancePpt, "Auto-advance presentation");
             this.autoAdvancePpt.UseVisualStyleBackColor = false;
+            this.autoAdvancePpt.Click += new System.EventHandler(this.autoAdvancePpt_click);
             // 
             // stopPpt
             // 
@@ -941,6 +955,7 @@ namespace WorshipTime
             this.stopPpt.TabIndex = 3;
             this.toolTip1.SetToolTip(this.stopPpt, "Cancel auto-advance");
             this.stopPpt.UseVisualStyleBackColor = false;
+            this.stopPpt.Click += new System.EventHandler(this.stopPptAutoAdvance_click);
             // 
             // pptInterval
             // 
@@ -1003,6 +1018,7 @@ namespace WorshipTime
             this.scrollUpButton.TabIndex = 0;
             this.toolTip1.SetToolTip(this.scrollUpButton, "Scroll up. Click more to scroll faster.");
             this.scrollUpButton.UseVisualStyleBackColor = false;
+            this.scrollUpButton.Click += new System.EventHandler(this.ScrollUpButton_Click);
             // 
             // scrollDownButton
             // 
@@ -1016,6 +1032,7 @@ namespace WorshipTime
             this.scrollDownButton.TabIndex = 1;
             this.toolTip1.SetToolTip(this.scrollDownButton, "Scroll down. Click more to scroll faster.");
             this.scrollDownButton.UseVisualStyleBackColor = false;
+            this.scrollDownButton.Click += new System.EventHandler(this.ScrollDownButton_Click);
             // 
             // scrollStopButton
             // 
@@ -1029,6 +1046,7 @@ namespace WorshipTime
             this.scrollStopButton.TabIndex = 2;
             this.toolTip1.SetToolTip(this.scrollStopButton, "Stop scrolling");
             this.scrollStopButton.UseVisualStyleBackColor = false;
+            this.scrollStopButton.Click += new System.EventHandler(this.ScrollStopButton_Click);
             // 
             // scrollTopButton
             // 
@@ -1042,6 +1060,7 @@ namespace WorshipTime
             this.scrollTopButton.TabIndex = 3;
             this.toolTip1.SetToolTip(this.scrollTopButton, "Top of page");
             this.scrollTopButton.UseVisualStyleBackColor = false;
+            this.scrollTopButton.Click += new System.EventHandler(this.ScrollTopButton_Click);
             // 
             // mediaControls
             // 
@@ -1175,6 +1194,7 @@ namespace WorshipTime
             this.mediaTrackbar.Name = "mediaTrackbar";
             this.mediaTrackbar.Size = new System.Drawing.Size(25, 56);
             this.mediaTrackbar.TabIndex = 8;
+            this.mediaTrackbar.Scroll += new System.EventHandler(this.MediaTrackbar_Scroll);
             this.toolTip1.SetToolTip(this.mediaTrackbar, "Drag to move through video or audio track");
             // 
             // slideshowControls

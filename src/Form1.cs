@@ -10,12 +10,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Microsoft.Office.Interop.PowerPoint;
-using NAudioDemo.WaveExtractionDemo;
 using LibVLCSharp;
 using System.Runtime.CompilerServices;
 
 using Directory = System.IO.Directory;
-using AxWMPLib;
 using LiteDB;
 using LibVLCSharp.Shared;
 using RadioButton = System.Windows.Forms.RadioButton;
@@ -23,7 +21,6 @@ using Application = Microsoft.Office.Interop.PowerPoint.Application;
 using Newtonsoft.Json;
 using System.Diagnostics.Eventing.Reader;
 using Newtonsoft.Json.Linq;
-using JR.Utils.GUI.Forms;
 
 namespace WorshipTime
 {
@@ -69,6 +66,19 @@ namespace WorshipTime
         private PerformForm2 pf2;
 
         internal MediaPlayer4 mediaPreviewDisplay = new MediaPlayer4();
+        internal MediaPlayer3 mediaDisplay = new MediaPlayer3();
+
+        // The song database and the meeting file (the running order kept between restarts).
+        internal static string songDb = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WorshipTime", "Songs.db");
+        private string tempDb = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WorshipTime", "Meeting.db");
+
+        internal Song g_song = null;    // the current meeting item
+        internal Dictionary<string, Song> g_songs = new Dictionary<string, Song>();    // the meeting, in running order
+        internal List<string> g_SongsInDatabase = new List<string>();
+        private Dictionary<string, Song> g_dyslexiaSongs = new Dictionary<string, Song>();    // meeting songs with a chord sheet
+        private bool g_dbThreadRunning = false;
+        private bool m_refreshMeetingSongs = false;
+        private delegate void valueDelegate();
 			
 		// Song and Verse Processing
 		private int currentDisplayItem = 0;     // song offset or bible verse number

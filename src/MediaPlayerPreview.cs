@@ -11,7 +11,7 @@ using WorshipTime.Properties;
 
 namespace WorshipTime
 {
-    class MediaPlayerPreview : UserControl
+    class MediaPlayer4 : UserControl
     {
         internal string mediaFile;
 
@@ -28,6 +28,13 @@ namespace WorshipTime
         Panel controlsPanel = new Panel();
         Button muteButton = new Button();
         Button pauseButton = new Button();
+        string openedFile;
+
+        internal MediaPlayer4()
+        {
+            VideoPanel.Dock = DockStyle.Fill;
+            Controls.Add(VideoPanel);
+        }
 
         /// <summary>
         /// Guard keeps repeated Create calls from adding the child controls and Click/Tick handlers
@@ -108,6 +115,7 @@ namespace WorshipTime
         internal void Create(string nmediaFile)
         {
             mediaFile = nmediaFile;
+            openedFile = nmediaFile;
             InitializeComponent();
 
             // The previous player is stopped before a new one replaces it in the VideoView.
@@ -171,6 +179,33 @@ namespace WorshipTime
             mediaPlayer.Mute = true;
             pauseButton.BackgroundImage = Resources.vlc_pause;
             muteButton.BackgroundImage = Resources.vlc_volume;
+        }
+
+        /// <summary>
+        /// Opens mediaFile when it is not the file already playing, then brings the preview to
+        /// the front.
+        /// </summary>
+        internal new void Show()
+        {
+            if (mediaFile != null && (mediaFile != openedFile || mediaPlayer == null || mediaPlayer.State == VLCState.Stopped || mediaPlayer.State == VLCState.Ended))
+                Create(mediaFile);
+            base.Show();
+            BringToFront();
+            VideoPanel.BringToFront();
+        }
+
+        internal void Mute()
+        {
+            if (mediaPlayer == null) return;
+            mediaPlayer.Mute = true;
+            muteButton.BackgroundImage = Resources.vlc_volume;
+        }
+
+        /// <summary>The play position in milliseconds.</summary>
+        internal long PlayPosition
+        {
+            get { return mediaPlayer == null ? 0 : mediaPlayer.Time; }
+            set { if (mediaPlayer != null) mediaPlayer.Time = value; }
         }
 
         /// <summary>
