@@ -440,7 +440,9 @@ namespace WorshipTime
                 Song stored = song.Id != null && song.Id.IsObjectId ? songs.FindById(song.Id) : null;
                 if (stored == null)
                     stored = songs.FindOne(x => x.AugmentedTitle == key);
-                song.Id = stored?.Id;
+                // A new song gets its ObjectId here: Id also holds the meeting file's numbers, so
+                // LiteDB cannot fill it in itself.
+                song.Id = stored?.Id ?? ObjectId.NewObjectId();
                 if (stored != null)
                     songs.Update(song);
                 else

@@ -34,8 +34,7 @@ namespace WorshipTime
             else
             {
                 SimpleLogger.SimpleLog.Info("Licence refused, running restricted.");
-                // The registration page opens once, after the first refusal.
-                if (!Restricted) OpenRegistrationPage = true;
+                OpenRegistrationPage = true;
                 Restricted = true;
                 ServerStatus = "unlicensed";
             }

@@ -7,6 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+// Every test drives the one program on the one UI thread, so they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WorshipTime.Tests
 {
     /// <summary>
@@ -73,11 +76,13 @@ namespace WorshipTime.Tests
             return Run(() => { string all = Texts(dialog); Find<Button>(dialog, button).PerformClick(); return all; });
         }
 
-        private static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
+        // Mono's message box draws its text itself and keeps it in msgbox_text.
+        private static string Texts(Control c) => c.Text + " " + c.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(c) +
+                                                   " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
 
         internal static T Find<T>(Control parent, string text) where T : Control
             => parent.Controls.Cast<Control>().SelectMany(c => new[] { c as T }.Concat(new[] { Find<T>(c, text) }))
-                     .FirstOrDefault(c => c != null && c.Text == text);
+                     .FirstOrDefault(c => c != null && c.Text.Replace("&", "") == text);
 
         /// <summary>A private member of the program's object.</summary>
         internal static T Field<T>(object owner, string name)
