@@ -136,5 +136,85 @@ namespace WorshipTime.Tests
             form = Ui.Run(() => { var f = new Form1(); f.Show(); return f; });
             Ui.WaitFor(() => form.songsCombo.Items.Count == 1 && (string)form.songsCombo.Items[0] == "Third", "the meeting to come back");
         }
+
+        [Fact]
+        public void PreviewShowsThePartAndTheWholeSongAndIsBlackWithoutAnItem()
+        {
+            Form1 form = Ui.StartProgram();
+            AddToMeeting(form, MakeSong("Holy Holy", "Holy holy holy|Lord God almighty", "Early in the morning"), MakeSong("Rock of Ages", "Rock of ages cleft for me"));
+            Ui.Run(() => { form.songsCombo.SelectedIndex = 0; form.versesCombo.SelectedIndex = 1; });
+            Ui.Run(() =>
+            {
+                Assert.Contains("Early in the morning", form.previewBrowser.webView21.DocumentHtml);
+                Assert.DoesNotContain("Lord God almighty", form.previewBrowser.webView21.DocumentHtml);
+                Assert.True(form.songFullPreview.webView21.Visible);
+                Assert.Contains("Lord God almighty", form.songFullPreview.webView21.DocumentHtml);
+                Assert.Contains("<div class=\"current\"><h3>Verse 2</h3>", form.songFullPreview.webView21.DocumentHtml);
+            });
+            Ui.Run(() => { Ui.Call(form, "removeSongButton_click", null, EventArgs.Empty); Ui.Call(form, "removeSongButton_click", null, EventArgs.Empty); });
+            Ui.Run(() =>
+            {
+                Assert.Null(form.g_song);
+                Assert.False(form.songFullPreview.webView21.Visible);
+                Assert.Contains("background-color: black", form.previewBrowser.webView21.DocumentHtml);
+                Assert.DoesNotContain("Rock of ages", form.previewBrowser.webView21.DocumentHtml);
+            });
+        }
+
+        [Fact]
+        public void ProjectionShowsTheSongOnTheSecondScreenAndItsControlsActOnIt()
+        {
+            Form1 form = Ui.StartProgram();
+            AddToMeeting(form, MakeSong("Great Is Thy Faithfulness", "Great is thy faithfulness", "Summer and winter"));
+            Ui.Run(() => { form.songsCombo.SelectedIndex = 0; form.versesCombo.Focus(); });
+            Key(form, form.versesCombo, "versesCombo_KeyDown", Keys.Return);
+            Ui.WaitFor(() => Form1.BibleProjectionScreen.OnProjectionScreen, "the song on the projection screen");
+            Ui.Run(() =>
+            {
+                Assert.Equal(Helper.ProjectionScreen.WorkingArea.Location, Form1.BibleProjectionScreen.Location);
+                Assert.Contains("Summer and winter", Ui.Field<Microsoft.Web.WebView2.WinForms.WebView2>(Form1.BibleProjectionScreen, "webView21").DocumentHtml);
+            });
+
+            Button fadeWords = Ui.Field<Button>(form, "button_FadeToBackground"), fadeBlank = Ui.Field<Button>(form, "button_FadeToBlank");
+            Ui.Run(() => fadeWords.PerformClick());
+            Assert.Equal("Unfade words", Ui.Run(() => fadeWords.Text));
+            Ui.Run(() => fadeBlank.PerformClick());
+            Assert.Equal("Unfade item", Ui.Run(() => fadeBlank.Text));
+            Assert.False(Ui.Run(() => fadeWords.Enabled));
+            Ui.Run(() => fadeBlank.PerformClick());
+            Assert.Equal("Fade to blank", Ui.Run(() => fadeBlank.Text));
+
+            Ui.Run(() => Ui.Field<CheckBox>(form, "noBackgroundCheckBox").Checked = true);
+            Assert.True(Ui.Run(() => form.noBackground));
+
+            string before = Ui.Run(() => Properties.Settings.Default.ProjectionScreenFontSize);
+            Ui.Run(() => Ui.Call(form, "fontGrowButton_click", null, EventArgs.Empty));
+            Assert.Equal(Convert.ToDouble(before) + 0.1, Convert.ToDouble(Ui.Run(() => Properties.Settings.Default.ProjectionScreenFontSize)), 3);
+            Ui.Run(() => Ui.Call(form, "fontShrinkButton_click", null, EventArgs.Empty));
+            Assert.Equal(Convert.ToDouble(before), Convert.ToDouble(Ui.Run(() => Properties.Settings.Default.ProjectionScreenFontSize)), 3);
+
+            TextBox message = Ui.Field<TextBox>(form, "randomMessage");
+            Ui.Run(() => { message.Text = "Welcome"; Ui.Call(form, "RandomMessage_KeyUp", message, new KeyEventArgs(Keys.Return)); });
+            Assert.True(Ui.Run(() => form.mesgForm.Visible && form.mesgForm.Message == "Welcome"));
+            Ui.Run(() => { message.Text = ""; Ui.Call(form, "RandomMessage_KeyUp", message, new KeyEventArgs(Keys.Return)); });
+            Assert.False(Ui.Run(() => form.mesgForm.Visible));
+        }
+
+        [Fact]
+        public void HelpShowsTheTipsAndSettingsShowsTheVersionAndSavesSettings()
+        {
+            Form1 form = Ui.StartProgram();
+            Ui.Run(() => Ui.Call(form, "helpButton_Click", null, EventArgs.Empty));
+            Assert.True(Ui.Run(() => Application.OpenForms.OfType<TipOfTheDay>().Any(t => t.Visible)));
+            Ui.Run(() => Ui.Call(form, "aboutButton_Click", null, EventArgs.Empty));
+            AboutBox1 about = Ui.Run(() => Application.OpenForms.OfType<AboutBox1>().Single());
+            Assert.Contains("WorshipTime v", Ui.Run(() => about.Controls[0].Text));
+            Ui.Run(() => about.Controls.Find("RetainMeetingHours", true)[0].Text = "many");
+            Ui.Post(() => Ui.Find<Button>(about, "Save").PerformClick());
+            Ui.Answer("Input string was not in a correct format.", "OK");
+            Ui.Run(() => { about.Controls.Find("RetainMeetingHours", true)[0].Text = "48"; Ui.Find<Button>(about, "Save").PerformClick(); });
+            Assert.Equal(48, Ui.Run(() => Properties.Settings.Default.RetainMeetingHours));
+            Assert.False(AboutBox1.alreadyShowing);
+        }
     }
 }
