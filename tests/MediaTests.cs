@@ -1,0 +1,94 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WorshipTime.Tests
+{
+    public class MediaTests
+    {
+        internal static readonly string Folder = Path.Combine(Ui.Home, "media");
+        internal static readonly string Clip = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../data/clip.mp4"));
+
+        internal static string Picture(string name, Color colour)
+        {
+            Directory.CreateDirectory(Folder);
+            string path = Path.Combine(Folder, name);
+            using (var bitmap = new Bitmap(320, 180))
+            {
+                using (var g = Graphics.FromImage(bitmap)) g.Clear(colour);
+                bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return path;
+        }
+
+        /// <summary>Clicks the browse button and picks the files in the file dialog it opens.</summary>
+        internal static void Browse(Form1 form, string handler, params string[] files)
+        {
+            Ui.Post(() => Ui.Call(form, handler, null, EventArgs.Empty));
+            Form dialog = null;
+            Ui.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && Ui.Find<Button>(f, "Open") != null)) != null, "the file dialog");
+            // Mono's dialog draws picture thumbnails in the background; clicking Open before they
+            // are done can deadlock it.
+            System.Threading.Thread.Sleep(1500);
+            Ui.Run(() =>
+            {
+                var name = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+                Ui.Find<Button>(dialog, "Open").PerformClick();
+            });
+        }
+
+        [Fact]
+        public void PicturesAndVideosBecomeItemsThatShowInThePreviewAndOnTheProjectionScreen()
+        {
+            Form1 form = Ui.StartProgram();
+            string red = Picture("red.png", Color.Red);
+            Browse(form, "videoBrowseButton_click", red, Clip);
+            Ui.WaitFor(() => form.songsCombo.Items.Count == 2, "two media items");
+            Assert.Equal(new[] { "red.png", "clip.mp4" }, Ui.Run(() => form.songsCombo.Items.Cast<string>().ToArray()));
+            // A picture: in the preview, then full screen on the projection screen until another item.
+            Ui.Run(() => form.songsCombo.SelectedIndex = 0);
+            Assert.Contains("appassets.example/red.png", Ui.Run(() => form.previewBrowser.webView21.DocumentHtml));
+            Ui.Run(() => Ui.Call(form, "SendToMainScreen_click", null, EventArgs.Empty));
+            Ui.Run(() =>
+            {
+                Assert.True(form.mediaDisplay.Visible && form.mediaDisplay.IsPicture);
+                Assert.Equal(Helper.ProjectionScreen.Bounds, form.mediaDisplay.Bounds);
+            });
+            Ui.Run(() => Ui.Field<Button>(form, "button_FadeToBlank").PerformClick());
+            Assert.False(Ui.Run(() => form.mediaDisplay.Visible));
+            Ui.Run(() => Ui.Field<Button>(form, "button_FadeToBlank").PerformClick());
+            Assert.True(Ui.Run(() => form.mediaDisplay.Visible));
+
+            // A video plays muted in the preview, then on the projection screen with the Video Controls.
+            Ui.Run(() => form.songsCombo.SelectedIndex = 1);
+            var preview = Ui.Run(() => Ui.Field<LibVLCSharp.Shared.MediaPlayer>(form.mediaPreviewDisplay, "mediaPlayer"));
+            Ui.WaitFor(() => preview.IsPlaying && preview.Mute, "the muted preview");
+            Ui.Run(() => Ui.Call(form, "SendToMainScreen_click", null, EventArgs.Empty));
+            Ui.WaitFor(() => form.mediaDisplay.IsPlaying, "the video on the projection screen");
+            Assert.True(Ui.Run(() => form.mediaDisplay.Visible && !form.mediaDisplay.IsPicture && Ui.Field<GroupBox>(form, "mediaControls").Controls.Count > 0));
+            Ui.WaitFor(() => Ui.Field<Label>(form, "lbTotalTime").Text == "0:03", "the total time");
+            Ui.Run(() => Ui.Field<Button>(form, "pauseButton").PerformClick());
+            Ui.WaitFor(() => !form.mediaDisplay.IsPlaying, "the pause");
+            Ui.Run(() => { Ui.Field<TrackBar>(form, "mediaTrackbar").Value = 50; Ui.Call(form, "MediaTrackbar_Scroll", null, EventArgs.Empty); });
+            Ui.Run(() => Ui.Field<Button>(form, "playButton").PerformClick());
+            Ui.WaitFor(() => form.mediaDisplay.IsPlaying && Ui.Field<TrackBar>(form, "mediaTrackbar").Value >= 50, "playing from the middle");
+            Ui.Run(() => Ui.Field<Button>(form, "rewindToStartButton").PerformClick());
+            Ui.WaitFor(() => Ui.Field<TrackBar>(form, "mediaTrackbar").Value < 50, "the rewind to the start");
+            Ui.Run(() => Ui.Field<Button>(form, "stopButton").PerformClick());
+            Ui.WaitFor(() => !form.mediaDisplay.IsPlaying, "the stop");
+
+            // A picture that cannot be opened says so.
+            string broken = Path.Combine(Folder, "broken.png");
+            File.WriteAllText(broken, "not a picture");
+            Browse(form, "videoBrowseButton_click", broken);
+            Ui.Run(() => form.songsCombo.SelectedItem = "broken.png");
+            Ui.Post(() => Ui.Call(form, "SendToMainScreen_click", null, EventArgs.Empty));
+            Ui.Answer("Could not open media file", "OK");
+            Ui.WaitFor(() => !form.mediaDisplay.Visible, "nothing on the projection screen");
+        }
+    }
+}
