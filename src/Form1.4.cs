@@ -688,6 +688,7 @@ namespace WorshipTime
                     }
                     catch
                     {
+                        powerPoint = null;
                         MessageBox.Show("To show PowerPoint presentations, install\r\nPowerPoint or LibreOffice on this PC");
                     }
                 }

@@ -90,5 +90,64 @@ namespace WorshipTime.Tests
             Ui.Answer("Could not open media file", "OK");
             Ui.WaitFor(() => !form.mediaDisplay.Visible, "nothing on the projection screen");
         }
+
+        [Fact]
+        public void SlideshowIsOneItemWithAPartForEachPictureAndItsControlsAct()
+        {
+            Form1 form = Ui.StartProgram();
+            string[] slides = { Picture("slide1.png", Color.Blue), Picture("slide2.png", Color.Green), Picture("slide3.png", Color.Yellow) };
+            Browse(form, "slideshowBrowseButton_click", slides);
+            Ui.WaitFor(() => form.songsCombo.Items.Count == 1, "the slideshow item");
+            Ui.Run(() => form.songsCombo.SelectedIndex = 0);
+            Assert.EndsWith("(Slideshow)", Ui.Run(() => form.g_song.AugmentedTitle));
+            Assert.Equal(new[] { "Picture0", "Picture1", "Picture2" }, Ui.Run(() => form.versesCombo.Items.Cast<string>().ToArray()));
+            Ui.Run(() => form.versesCombo.SelectedIndex = 1);
+            Assert.Contains("slide2.png", Ui.Run(() => form.previewBrowser.webView21.DocumentHtml));
+            Assert.Contains("slide3.png", Ui.Run(() => form.songFullPreview.webView21.DocumentHtml));
+
+            Ui.Run(() => Ui.Call(form, "SendToMainScreen_click", null, EventArgs.Empty));
+            Ui.WaitFor(() => Form1.BibleProjectionScreen.OnProjectionScreen, "the slideshow on the projection screen");
+            Assert.Equal(3, Ui.Run(() => System.Text.RegularExpressions.Regex.Matches(Ui.Field<Microsoft.Web.WebView2.WinForms.WebView2>(Form1.BibleProjectionScreen, "webView21").DocumentHtml, "class=\"mySlides\"").Count));
+            Ui.Run(() => { Ui.Call(form, "nextSlideButton_click", null, EventArgs.Empty); Ui.Call(form, "previousSlideButton_click", null, EventArgs.Empty); });
+
+            Label counter = Ui.Field<Label>(form, "slideshowTransitionCounter");
+            Ui.Run(() => { Ui.Field<NumericUpDown>(form, "slideshowInterval").Value = 5; Ui.Call(form, "autoSlideButton_click", null, EventArgs.Empty); });
+            Assert.Equal("5", Ui.Run(() => counter.Text));
+            Ui.WaitFor(() => counter.Text == "4", "the countdown");
+            Ui.Run(() => Ui.Call(form, "stopSlideButton_click", null, EventArgs.Empty));
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal("4", Ui.Run(() => counter.Text));
+
+            // Delete on a slide: "No" drops that slide only.
+            Ui.Post(() => Ui.Call(form, "versesCombo_KeyDown", form.versesCombo, new KeyEventArgs(Keys.Delete)));
+            Ui.Answer("Delete entire slideshow?", "No");
+            Ui.WaitFor(() => form.versesCombo.Items.Count == 2, "the slide to go");
+            Assert.Equal(1, Ui.Run(() => form.songsCombo.Items.Count));
+            Ui.Post(() => Ui.Call(form, "versesCombo_KeyDown", form.versesCombo, new KeyEventArgs(Keys.Delete)));
+            Ui.Answer("Delete entire slideshow?", "Yes");
+            Ui.WaitFor(() => form.songsCombo.Items.Count == 0, "the slideshow to go");
+        }
+
+        [Fact]
+        public void PowerPointFilesBecomeItemsFromATempCopyAndShowingOneTakesTheFallback()
+        {
+            Form1 form = Ui.StartProgram();
+            Directory.CreateDirectory(Folder);
+            string[] talks = { Path.Combine(Folder, "notices.pptx"), Path.Combine(Folder, "sermon.pptx") };
+            foreach (string talk in talks) File.WriteAllText(talk, "slides");
+            Browse(form, "powerpointBrowseButton_click", talks);
+            Ui.WaitFor(() => form.songsCombo.Items.Count == 2, "two PowerPoint items");
+            Song sermon = Ui.Run(() => form.g_songs["sermon.pptx"]);
+            Assert.Equal("sermon.pptx (PowerPoint)", sermon.AugmentedTitle);
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "sermon.pptx"), sermon.Background);
+            Assert.True(File.Exists(sermon.Background));
+
+            Ui.Run(() => form.songsCombo.SelectedItem = "sermon.pptx");
+            Assert.Contains("sermon.pptx", Ui.Run(() => form.previewBrowser.webView21.DocumentHtml));
+            // PowerPoint cannot be started under Mono, and LibreOffice's Windows path is not here.
+            Ui.Post(() => Ui.Call(form, "SendToMainScreen_click", null, EventArgs.Empty));
+            Ui.Answer("install", "OK");
+            Assert.True(Ui.Run(() => Ui.Field<GroupBox>(form, "powerPointControls").Visible || !Ui.Field<Panel>(form, "controlsPanel").Visible));
+        }
     }
 }
