@@ -21,8 +21,14 @@ namespace WorshipTime.Tests
         private static SynchronizationContext context;
         internal static readonly string Home = Path.Combine(Path.GetTempPath(), "WorshipTimeTests" + Process.GetCurrentProcess().Id);
 
+        [System.Runtime.InteropServices.DllImport("libdl.so.2")]
+        private static extern IntPtr dlopen(string file, int mode);
+
         static Ui()
         {
+            // The test host is not the program, so Mono does not look beside WorshipTime.exe for
+            // the user32 stand-in; loaded here, it is found by its name.
+            dlopen(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libuser32.so"), 0x102);
             // Settings, song database and meeting file go to a folder of the test run's own.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
