@@ -608,7 +608,7 @@ namespace WorshipTime
         {
             // Only one performance window exists at a time. If it is open, it is brought forward,
             // and the setting picks which of the two window types that is.
-            if ( PerformForm.formCreated )
+            if ( PerformForm.formCreated || PerformForm2.formCreated )
             {
                 if ( Properties.Settings.Default.PerformanceControls == "Top")
                     pf.BringToFront();
