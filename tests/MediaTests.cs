@@ -28,8 +28,14 @@ namespace WorshipTime.Tests
         internal static void Browse(Form1 form, string handler, params string[] files)
         {
             Ui.Post(() => Ui.Call(form, handler, null, EventArgs.Empty));
+            Pick("Open", files);
+        }
+
+        /// <summary>Types the files into the open file dialog and clicks its button.</summary>
+        internal static void Pick(string button, params string[] files)
+        {
             Form dialog = null;
-            Ui.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && Ui.Find<Button>(f, "Open") != null)) != null, "the file dialog");
+            Ui.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && Ui.Find<Button>(f, button) != null)) != null, "the file dialog");
             // Mono's dialog draws picture thumbnails in the background; clicking Open before they
             // are done can deadlock it.
             System.Threading.Thread.Sleep(1500);
@@ -37,7 +43,7 @@ namespace WorshipTime.Tests
             {
                 var name = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown);
                 name.Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
-                Ui.Find<Button>(dialog, "Open").PerformClick();
+                Ui.Find<Button>(dialog, button).PerformClick();
             });
         }
 
