@@ -175,6 +175,13 @@ namespace WorshipTime.Tests
                 Assert.Contains("Summer and winter", Ui.Field<Microsoft.Web.WebView2.WinForms.WebView2>(Form1.BibleProjectionScreen, "webView21").DocumentHtml);
             });
 
+            // The second screen goes (what DisplaySettingsChanged does then), and comes back.
+            Ui.Run(() => Ui.Call(form, "DestroyProjectionScreen"));
+            Assert.False(Ui.Run(() => Form1.BibleProjectionScreen.Visible));
+            Ui.Run(() => Ui.Call(form, "SystemEvents_DisplaySettingsChanged", null, EventArgs.Empty));
+            Ui.WaitFor(() => Form1.BibleProjectionScreen.Visible && Form1.BibleProjectionScreen.OnProjectionScreen &&
+                             Ui.Field<Microsoft.Web.WebView2.WinForms.WebView2>(Form1.BibleProjectionScreen, "webView21").DocumentHtml.Contains("Summer and winter"), "the projection to come back");
+
             Button fadeWords = Ui.Field<Button>(form, "button_FadeToBackground"), fadeBlank = Ui.Field<Button>(form, "button_FadeToBlank");
             Ui.Run(() => fadeWords.PerformClick());
             Assert.Equal("Unfade words", Ui.Run(() => fadeWords.Text));
