@@ -9,14 +9,12 @@ namespace WorshipTime
     /// </summary>
     internal class SongScreen : Form
     {
-        private Form1 m_parent;
         private PictureBox picture = new PictureBox();
         private Label verse = new Label();
         private Label footer = new Label();
 
         internal SongScreen(Form1 parent)
         {
-            m_parent = parent;
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;

@@ -15,10 +15,8 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2Environment
     {
-        public string UserDataFolder { get; private set; }
-
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, object options = null)
-            => Task.FromResult(new CoreWebView2Environment { UserDataFolder = userDataFolder });
+            => Task.FromResult(new CoreWebView2Environment());
     }
 
     public class CoreWebView2
@@ -26,11 +24,9 @@ namespace Microsoft.Web.WebView2.Core
         internal Uri source;
         public string Source => source?.ToString() ?? "about:blank";
         public bool IsMuted { get; set; }
-        public string VirtualHostFolder { get; private set; }
         public event EventHandler<CoreWebView2FrameCreatedEventArgs> FrameCreated;
 
-        public void SetVirtualHostNameToFolderMapping(string hostName, string folderPath, CoreWebView2HostResourceAccessKind accessKind)
-            => VirtualHostFolder = folderPath;
+        public void SetVirtualHostNameToFolderMapping(string hostName, string folderPath, CoreWebView2HostResourceAccessKind accessKind) { }
 
         public Task<string> ExecuteScriptAsync(string javaScript) => Task.FromResult("null");
     }
@@ -45,15 +41,9 @@ namespace Microsoft.Web.WebView2.Core
         public Task<string> ExecuteScriptAsync(string javaScript) => Task.FromResult("null");
     }
 
-    public class CoreWebView2InitializationCompletedEventArgs : EventArgs
-    {
-        public bool IsSuccess => true;
-    }
+    public class CoreWebView2InitializationCompletedEventArgs : EventArgs { }
 
-    public class CoreWebView2NavigationCompletedEventArgs : EventArgs
-    {
-        public bool IsSuccess => true;
-    }
+    public class CoreWebView2NavigationCompletedEventArgs : EventArgs { }
 
     public class CoreWebView2SourceChangedEventArgs : EventArgs { }
 
