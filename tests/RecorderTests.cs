@@ -39,9 +39,10 @@ namespace WorshipTime.Tests
             // Recording again, closing the main window asks first: Yes keeps it open.
             Ui.Run(() => recorder.recordButton.PerformClick());
             System.Threading.Thread.Sleep(500);
-            Ui.Post(() => form.Close());
+            Func<bool> firstClose = Ui.Post(() => form.Close());
             Ui.Answer("Do you want to save the recording?", "Yes");
-            Ui.WaitFor(() => form.Visible && !form.IsDisposed, "the window to stay open");
+            // The next close may only come once the first has returned from its message box.
+            Ui.WaitFor(() => firstClose() && form.Visible && !form.IsDisposed, "the first close to return and the window to stay open");
             Ui.Post(() => form.Close());
             Ui.Answer("Do you want to save the recording?", "No");
             Ui.WaitFor(() => form.IsDisposed, "the window to close");

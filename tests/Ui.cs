@@ -61,8 +61,13 @@ namespace WorshipTime.Tests
 
         internal static void Run(Action work) => Run(() => { work(); return true; });
 
-        /// <summary>Starts work that may open a modal dialog, without waiting for it.</summary>
-        internal static void Post(Action work) => context.Post(_ => work(), null);
+        /// <summary>Starts work that may open a modal dialog, without waiting for it; the answer tells whether the work has returned.</summary>
+        internal static Func<bool> Post(Action work)
+        {
+            bool returned = false;
+            context.Post(_ => { work(); returned = true; }, null);
+            return () => returned;
+        }
 
         internal static void WaitFor(Func<bool> condition, string what, int milliseconds = 10000)
         {

@@ -87,7 +87,7 @@ namespace WorshipTime.Tests
         /// <summary>Clicks the YouTube button and answers the link and title box.</summary>
         private static void AddYouTube(Form1 form, string link, string title)
         {
-            Ui.Post(() => Ui.Call(form, "youtubeBrowseButton_click", null, EventArgs.Empty));
+            Func<bool> added = Ui.Post(() => Ui.Call(form, "youtubeBrowseButton_click", null, EventArgs.Empty));
             InputBox2 box = null;
             Ui.WaitFor(() => (box = Application.OpenForms.OfType<InputBox2>().FirstOrDefault(f => f.Visible)) != null, "the YouTube box");
             Ui.Run(() =>
@@ -97,7 +97,8 @@ namespace WorshipTime.Tests
                 fields[1].Text = title;
                 Ui.Find<Button>(box, "OK").PerformClick();
             });
-            Ui.WaitFor(() => !Application.OpenForms.OfType<InputBox2>().Any(), "the YouTube box to close");
+            // The next box may only open once this one's click has returned and added its item.
+            Ui.WaitFor(added, "the YouTube box to close");
         }
 
         [Fact]
