@@ -98,7 +98,7 @@ namespace WorshipTime.Tests
                 Ui.Find<Button>(box, "OK").PerformClick();
             });
             // The next box may only open once this one's click has returned and added its item.
-            Ui.WaitFor(added, "the YouTube box to close");
+            Ui.WaitFor(added, "the YouTube box to close and its item to be added");
         }
 
         [Fact]
