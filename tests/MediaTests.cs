@@ -24,11 +24,12 @@ namespace WorshipTime.Tests
             return path;
         }
 
-        /// <summary>Clicks the browse button and picks the files in the file dialog it opens.</summary>
-        internal static void Browse(Form1 form, string handler, params string[] files)
+        /// <summary>Clicks the browse button and picks the files in the file dialog it opens; the answer tells whether the click has returned.</summary>
+        internal static Func<bool> Browse(Form1 form, string handler, params string[] files)
         {
-            Ui.Post(() => Ui.Call(form, handler, null, EventArgs.Empty));
+            Func<bool> returned = Ui.Post(() => Ui.Call(form, handler, null, EventArgs.Empty));
             Pick("Open", files);
+            return returned;
         }
 
         /// <summary>Types the files into the open file dialog and clicks its button.</summary>
@@ -90,7 +91,7 @@ namespace WorshipTime.Tests
             // A picture that cannot be opened says so.
             string broken = Path.Combine(Folder, "broken.png");
             File.WriteAllText(broken, "not a picture");
-            Browse(form, "videoBrowseButton_click", broken);
+            Ui.WaitFor(Browse(form, "videoBrowseButton_click", broken), "the broken picture to be added");
             Ui.Run(() => form.songsCombo.SelectedItem = "broken.png");
             Ui.Post(() => Ui.Call(form, "SendToMainScreen_click", null, EventArgs.Empty));
             Ui.Answer("Could not open media file", "OK");

@@ -36,9 +36,9 @@ namespace WorshipTime.Tests
             Assert.Equal(Color.Yellow, Ui.Run(() => form.growButton.BackColor));
 
             // "+" fetches them: two songs into the database and the meeting, the missing one reported.
-            Ui.Post(() => form.growButton.PerformClick());
+            Func<bool> fetched = Ui.Post(() => form.growButton.PerformClick());
             Ui.Answer("missing.cho", "OK");
-            Ui.WaitFor(() => form.songsCombo.Items.Count == 2, "the fetched songs in the meeting");
+            Ui.WaitFor(() => fetched() && form.songsCombo.Items.Count == 2, "the click to return with the fetched songs in the meeting");
             Ui.Run(() =>
             {
                 Assert.Empty(form.worshipTeam.songLinks);
