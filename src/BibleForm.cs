@@ -31,8 +31,15 @@ namespace WorshipTime
 		{
 			// The browser profile lives in a temp subfolder named after the assembly.
 			string userDataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Reflection.Assembly.GetExecutingAssembly().GetName().Name);
-			var cwv2Environment = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, userDataFolder);
-			await webView21.EnsureCoreWebView2Async(cwv2Environment);
+			try
+			{
+				var cwv2Environment = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, userDataFolder);
+				await webView21.EnsureCoreWebView2Async(cwv2Environment);
+			}
+			catch (Exception ex)
+			{
+				SimpleLogger.SimpleLog.Error(ex.Message, true);
+			}
 		}
 
 		/// <summary>

@@ -18,8 +18,9 @@ namespace WorshipTime
 		// https://www.chordpro.org/chordpro/chordpro-file-format-specification/
 		internal static string parseChordpro(string fileName)
 		{
-			// Each call rebuilds the lyric list and the HTML page from scratch.
+			// Each call rebuilds the lyric list, the song details and the HTML page from scratch.
 			lyricLines = new List<string>();
+			Title = Author = CCLI = Copyright = "";
 			chordLines = "<!DOCTYPE html>\r\n<html lang=\"en\" >\r\n<head>";
             chordLines += "<style>";
 			chordLines += " .chord { color: red; font-family: 'Lucida Console', 'Segoe UI Mono', monospace; }";

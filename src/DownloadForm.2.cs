@@ -54,6 +54,7 @@ namespace WorshipTime
                 catch (Exception ex)
                 {
                     SimpleLogger.SimpleLog.Error(ex.Message, true);
+                    return;
                 }
             }
 
@@ -86,7 +87,7 @@ namespace WorshipTime
                 if (myProcess.Length > 0)
                 {
                     System.Diagnostics.Process.Start(installerFile);
-                    myProcess[0].Kill();
+                    System.Diagnostics.Process.GetCurrentProcess().Kill();
                     System.Threading.Thread.Sleep(1000);
                 }
             }

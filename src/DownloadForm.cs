@@ -57,6 +57,7 @@ static class DownloadForm
             catch (Exception e)
             {
                 SimpleLog.Error(e.Message, true);
+                return;
             }
                     
         }
@@ -74,7 +75,11 @@ static class DownloadForm
     {
         prompt.Close();
         if (e.Cancelled || e.Error != null)
+        {
+            if (e.Error != null)
+                SimpleLog.Error(e.Error.Message, true);
             File.Delete(installerFile);
+        }
         else
         {
             var localByName = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(AppDomain.CurrentDomain.FriendlyName));
@@ -83,7 +88,7 @@ static class DownloadForm
             {
                 Process.Start(@installerFile);
 
-                localByName[0].Kill();
+                Process.GetCurrentProcess().Kill();
 
                 Thread.Sleep(1000);
             }

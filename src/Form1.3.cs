@@ -283,10 +283,10 @@ namespace WorshipTime
         {
             // Font sizes are saved before the recording prompt, so they are kept even if closing
             // is cancelled.
-            WorshipTime.Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString();
-            WorshipTime.Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString();   
-            WorshipTime.Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString();
-            WorshipTime.Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString();
+            WorshipTime.Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString(CultureInfo.InvariantCulture);
+            WorshipTime.Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString(CultureInfo.InvariantCulture);   
+            WorshipTime.Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString(CultureInfo.InvariantCulture);
+            WorshipTime.Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString(CultureInfo.InvariantCulture);
             WorshipTime.Properties.Settings.Default.Save();
             if ( !AudioRecorder.IsSaved )
             {
@@ -397,6 +397,7 @@ namespace WorshipTime
             // Passing a TopMost owner keeps the confirmation above the projection windows. "No" is
             // the default button.
             DialogResult rsltMessageBox = MessageBox.Show(form, sMessageBoxText, "Delete song?", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
+            form.Dispose();
             if ( rsltMessageBox == DialogResult.Yes )
             {
                 using ( var db = new LiteDatabase(songDb) )
@@ -504,13 +505,13 @@ namespace WorshipTime
                     if ( BibleProjectionScreen.OnProjectionScreen )
                     {
                         m_fontSizeBibleProjection += 0.1;
-                        WorshipTime.Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString();
+                        WorshipTime.Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferenceProjection();
                     }
                     else
                     {
                         m_fontSizeBiblePreview += 0.1;
-                        WorshipTime.Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString();
+                        WorshipTime.Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferencePreview();
                     }
                 }
@@ -522,13 +523,13 @@ namespace WorshipTime
                     if ( BibleProjectionScreen.OnProjectionScreen )
                     {
                         m_projectionfontSize += 0.1;
-                        WorshipTime.Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString();
+                        WorshipTime.Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemProjection();
                     }
                     else
                     {
                         m_previewfontSize += 0.1;
-                        WorshipTime.Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString();
+                        WorshipTime.Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemPreview();
                     }
                 }
@@ -547,13 +548,13 @@ namespace WorshipTime
                     if ( BibleProjectionScreen.OnProjectionScreen )
                     {
                         m_fontSizeBibleProjection -= 0.1;
-                        WorshipTime.Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString();
+                        WorshipTime.Properties.Settings.Default.ProjectionScreenBibleFontSize = m_fontSizeBibleProjection.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferenceProjection();
                     }
                     else
                     {
                         m_fontSizeBiblePreview -= 0.1;
-                        WorshipTime.Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString();
+                        WorshipTime.Properties.Settings.Default.PreviewScreenBibleFontSize = m_fontSizeBiblePreview.ToString(CultureInfo.InvariantCulture);
                         ShowBibleReferencePreview();
                     }
                 }
@@ -565,13 +566,13 @@ namespace WorshipTime
                     if ( BibleProjectionScreen.OnProjectionScreen )
                     {
                         m_projectionfontSize -= 0.1;
-                        WorshipTime.Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString();
+                        WorshipTime.Properties.Settings.Default.ProjectionScreenFontSize = m_projectionfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemProjection();
                     }
                     else
                     {
                         m_previewfontSize -= 0.1;
-                        WorshipTime.Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString();
+                        WorshipTime.Properties.Settings.Default.PreviewScreenFontSize = m_previewfontSize.ToString(CultureInfo.InvariantCulture);
                         ShowItemPreview();
                     }
                 }
@@ -647,7 +648,7 @@ namespace WorshipTime
             {
                 foreach ( var youTube in YouTubeScreens )
                 {
-                    if ( youTube.Url.ToString() == g_song.Background )
+                    if ( youTube.Url?.ToString() == g_song.Background )
                     {
                         youTube.ToggleFade(fadedToBackground);
                     }
@@ -718,7 +719,7 @@ namespace WorshipTime
                 {
                     foreach ( var youTube in YouTubeScreens )
                     {
-                        if ( youTube.Url.ToString() == g_song.Background )
+                        if ( youTube.Url?.ToString() == g_song.Background )
                         {
                             youTube.ToggleFade(fadedToBlank);
                         }
@@ -777,7 +778,7 @@ namespace WorshipTime
                            "<style type = \"text/css\"> \r\n ";
             html0 += " body { background-color: black;  overflow: hidden; } \r\n";
             html0 += " .element { line-height: 95vh; height: 95vh; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: -1px -1px 0 #000, 1px -1px 0 #000, -1px 1px 0 #000,\t1px 1px 0 #000; } \r\n";
-            html0 += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: "+ m_previewfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
+            html0 += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: "+ m_previewfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
             html0 += "</style>\r\n </head>\r\n <body>\r\n";
             html0 += "<div class=\"element\" >";
             html0 += "<p>" + message + "</p></div>";
@@ -793,13 +794,13 @@ namespace WorshipTime
             // The first part gets a 90% line height and later parts 95%, measured from the preview
             // browser's height, not the projector's.
             double size = currentDisplayItem == 0 ? previewBrowser.Height * 0.9 : previewBrowser.Height * 0.95;
-            string fontSize = size.ToString() + "px";
+            string fontSize = size.ToString(CultureInfo.InvariantCulture) + "px";
             string html0 = "<!DOCTYPE html><html>\r\n" +
                            "<head>\r\n" +
                            "<style type = \"text/css\"> \r\n ";
             html0 += " body { background-color: black; } \r\n";
             html0 += " .element { line-height: "+fontSize+"; height: "+ fontSize + "; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: -2px -2px 0 #000, 2px -2px 0 #000, -2px 2px 0 #000, 2px 2px 0 #000; } \r\n";
-            html0 += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
+            html0 += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
             html0 += "</style>\r\n </head>\r\n <body>\r\n";
             html0 += "<div class=\"element\" >";
             html0 += "<p>" + message + "</p></div>";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -63,7 +64,7 @@ namespace WorshipTime
                 HTML += " body { background-color: black; overflow: hidden; } \r\n";
 
             HTML += " .element { line-height: 90vh; height: 90vh; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; } \r\n";
-            HTML += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
+            HTML += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_previewfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0;} \r\n ";
             HTML += "</style>\r\n </head>\r\n <body>\r\n";
          
             if (g_song != null && g_song.Items.Count() > 0)
@@ -80,7 +81,7 @@ namespace WorshipTime
                 HTML += "<p>" + string.Join("<br>\r\n", g_song.Items[d].ToArray()) + "</p></div>";
 
                 if (currentDisplayItem == 0 && g_song.Author != null && g_song.Author.Length > 0)
-                    HTML += "\r\n<div  style=\"position: fixed; bottom: 2px; font-weight: bold; font-size: " + (m_previewfontSize / 2.0).ToString() + "em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; \">" + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
+                    HTML += "\r\n<div  style=\"position: fixed; bottom: 2px; font-weight: bold; font-size: " + (m_previewfontSize / 2.0).ToString(CultureInfo.InvariantCulture) + "em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; \">" + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
 
                 HTML += "\r\n";
 
@@ -116,7 +117,7 @@ namespace WorshipTime
                 HTML += " body { background-color: " + g_song.Background + "; overflow: hidden; transition: background-color 1s; } \r\n";
 
             HTML += " .element { line-height: 95vh; height: 95vh; border: 0px solid green; text-align: center; font-weight: bold; color: white; text-shadow: 1px 1px 3px black, 0 0 3px black, 0 0 3px black; } \r\n";
-            HTML += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_projectionfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} \r\n ";
+            HTML += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_projectionfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} \r\n ";
             HTML += "</style>\r\n </head>\r\n <body id=\"body\">\r\n";
 
             if (g_song != null && g_song.Items.Count() > 0 && !fadedToBackground && !fadedToBlank)
@@ -137,7 +138,7 @@ namespace WorshipTime
                 HTML += "<p id=\"main\">" + string.Join("<br>\r\n", g_song.Items[d].ToArray()) + "</p></div>";
 
                 if (currentDisplayItem == 0 && g_song.Author != null && g_song.Author.Length > 0)
-                    HTML += "\r\n<div id=\"footer\" style=\"position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2.0).ToString() + "em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; \">" + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
+                    HTML += "\r\n<div id=\"footer\" style=\"position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2.0).ToString(CultureInfo.InvariantCulture) + "em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; \">" + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
 
                 HTML += "\r\n";
 
@@ -146,7 +147,7 @@ namespace WorshipTime
             
             HTML += "</body></html>\r\n";
 
-            BibleProjectionScreen.ShowOnProjectionScreen(HTML, g_song.Background);
+            BibleProjectionScreen.ShowOnProjectionScreen(HTML, g_song?.Background);
         }
 
         private void ShowSongProjection2()
@@ -175,7 +176,7 @@ namespace WorshipTime
             }
 
             HTML += " .element { line-height: 95vh; height: 95vh; text-align: center; font-weight: bold; color: white; text-shadow: 1px 1px 3px black, 0 0 3px black, 0 0 3px black; } \r\n";
-            HTML += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_projectionfontSize.ToString() + "em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} \r\n ";
+            HTML += " .element p { line-height: 1.2; display: inline-block; vertical-align: middle; font-family: Arial, Helvetica, sans-serif; font-size: " + m_projectionfontSize.ToString(CultureInfo.InvariantCulture) + "em; margin-top: 0; margin-bottom: 0; opacity: 1; transition: opacity 1s;} \r\n ";
             HTML += "</style>\r\n </head>\r\n <body id=\"body\">\r\n";
 
             if (g_song != null && g_song.Items.Count() > 0 && !fadedToBackground && !fadedToBlank)
@@ -196,7 +197,7 @@ namespace WorshipTime
                     HTML += "<p id=\"main\">" + string.Join("<br>\r\n", g_song.Items[d].ToArray()) + "</p></div>";
 
                     if (i == 0 && g_song.Author != null && g_song.Author.Length > 0)
-                        HTML += "\r\n<div id=\"footer\" style=\"position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2.0).ToString() + "em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; \">" + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
+                        HTML += "\r\n<div id=\"footer\" style=\"position: fixed; bottom: 10px; font-weight: bold; font-size: " + (m_projectionfontSize / 2.0).ToString(CultureInfo.InvariantCulture) + "em; color: white; text-shadow: 1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; \">" + g_song.Title + " by " + g_song.Author + ", Copyright &copy;" + g_song.Copyright + "</div>";
                     
                     HTML += "</div>";
                     HTML += "\r\n";
@@ -563,7 +564,7 @@ namespace WorshipTime
                         powerPoint.CloseMainWindow();
                     foreach (var YouTubeScreen in YouTubeScreens)
                     {
-                        if (YouTubeScreen.Url.ToString() == g_song.Background)
+                        if (YouTubeScreen.Url?.ToString() == g_song.Background)
                         {
                             YouTubeScreen.ShowOnProjectionScreen();
                         }
@@ -720,7 +721,7 @@ namespace WorshipTime
             HTML += " html, body { width: 100%; height: 100%;\t} "; //vertical center text
             HTML += " html { display: table; } "; // vertical center text
             HTML += " body { display: table-cell; vertical-align: middle; color: white;\r\n\t\t\t\t\t";
-			HTML += " font-size: " + fontSize.ToString() +
+			HTML += " font-size: " + fontSize.ToString(CultureInfo.InvariantCulture) +
 				"em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; } "; // vertical center text, white text
 			HTML += " h2 {  font-style: italic; font-size: 1.2em; } \r\n ";
 			HTML += " h3, h4,ol,a { display: none; } \r\n ";

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -46,7 +47,7 @@ namespace WorshipTime
                 html += " html, body { width: 100%; height: 100%;\t} ";
                 html += " html { display: table; } ";
                 html += " body { display: table-cell; vertical-align: middle; color: white;" +
-                                    "\r\n\t\t\t\t\t font-size: " + fontSize.ToString() + "em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; } ";
+                                    "\r\n\t\t\t\t\t font-size: " + fontSize.ToString(CultureInfo.InvariantCulture) + "em; text-shadow: -1px 1px 2px black, 0 0 2px black, 0 0 2px black; transition: opacity 1s; } ";
                 html += " h2 {  font-style: italic; font-size: 1.2em; } \r\n ";
                 html += " h3, h4,ol,a { display: none; } \r\n ";
                 html += " div {  font-weight: bold;  margin: 0.5%; } \r\n ";
@@ -71,6 +72,8 @@ namespace WorshipTime
                 html += "\r\n";
 
             }
+            else
+                html += "</style>\r\n </head>\r\n <body>\r\n";
             // jump to the current verse.
             html += string.Format("<script>\tvar myIndex = {0}; </script> ", versesCombo.SelectedIndex);
             html += "</body></html>\r\n";
@@ -205,10 +208,10 @@ namespace WorshipTime
 
         private void onFormLoad(object sender, EventArgs e)
         {
-            m_previewfontSize = Convert.ToDouble(Properties.Settings.Default.PreviewScreenFontSize);
-            m_projectionfontSize = Convert.ToDouble(Properties.Settings.Default.ProjectionScreenFontSize);
-            m_fontSizeBiblePreview = Convert.ToDouble(Properties.Settings.Default.PreviewScreenBibleFontSize);
-            m_fontSizeBibleProjection = Convert.ToDouble(Properties.Settings.Default.ProjectionScreenBibleFontSize);
+            m_previewfontSize = Convert.ToDouble(Properties.Settings.Default.PreviewScreenFontSize, CultureInfo.InvariantCulture);
+            m_projectionfontSize = Convert.ToDouble(Properties.Settings.Default.ProjectionScreenFontSize, CultureInfo.InvariantCulture);
+            m_fontSizeBiblePreview = Convert.ToDouble(Properties.Settings.Default.PreviewScreenBibleFontSize, CultureInfo.InvariantCulture);
+            m_fontSizeBibleProjection = Convert.ToDouble(Properties.Settings.Default.ProjectionScreenBibleFontSize, CultureInfo.InvariantCulture);
 
             String password = Properties.Settings.Default.Password;
 
@@ -350,9 +353,10 @@ namespace WorshipTime
                         {
                             s.ChordsData = retVal;
                             UpdateSongInDatabase(s);
-                            // Writes back through the dictionary by AugmentedTitle, which throws
-                            // if the song's key differs from its AugmentedTitle.
-                            g_songs[s.AugmentedTitle].ChordsData = retVal;
+                            // Writes back through the dictionary by AugmentedTitle when the song is
+                            // keyed by it; items keyed by Title are the same object, already set.
+                            if (g_songs.ContainsKey(s.AugmentedTitle))
+                                g_songs[s.AugmentedTitle].ChordsData = retVal;
                         }
                     }
                     SaveCurrentSongList();
@@ -401,7 +405,8 @@ namespace WorshipTime
                         {
                             s.ChordsData = retVal;
                             UpdateSongInDatabase(s);
-                            g_songs[s.AugmentedTitle].ChordsData = retVal;
+                            if (g_songs.ContainsKey(s.AugmentedTitle))
+                                g_songs[s.AugmentedTitle].ChordsData = retVal;
                         }
                     }
                     SaveCurrentSongList();
@@ -676,8 +681,8 @@ namespace WorshipTime
 
         /// <summary>
         /// Returns AugmentedTitle values longer than three characters, sorted. If the query fails,
-        /// the user may delete the database file while it is still open in the using block, so the
-        /// delete can fail and is reported.
+        /// the user may delete the database file; it is closed first, and a failed delete is
+        /// reported.
         /// </summary>
         internal static List<string> ListSongsInDatabase()
         {
@@ -717,6 +722,7 @@ namespace WorshipTime
                         {
                             try
                             {
+                                db.Dispose();
                                 System.IO.File.Delete(songDb);
                             }
                             catch (Exception fail)

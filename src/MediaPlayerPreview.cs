@@ -118,7 +118,8 @@ namespace WorshipTime
             openedFile = nmediaFile;
             InitializeComponent();
 
-            // The previous player is stopped before a new one replaces it in the VideoView.
+            // The previous player is stopped before a new one replaces it in the VideoView, and
+            // released once it has.
             if (mediaPlayer != null)
                 mediaPlayer.Stop();
 
@@ -127,9 +128,12 @@ namespace WorshipTime
                 // new Uri needs an absolute path or URI; a relative path throws here, and the
                 // catch shows the message instead.
                 var media = new Media(MediaPlayer3.libvlc, new Uri(mediaFile));
+                MediaPlayer previous = mediaPlayer;
                 mediaPlayer = new MediaPlayer(media);
+                media.Dispose();
 
                 VideoView.MediaPlayer = mediaPlayer;
+                previous?.Dispose();
                 VideoView.Disposed += VideoView_Disposed;
                 mediaPlayer.EncounteredError += MediaPlayer_EncounteredError;
                 mediaPlayer.ESDeleted += MediaPlayer_ESDeleted;

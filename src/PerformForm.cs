@@ -32,8 +32,15 @@ namespace WorshipTime
                   Assembly.GetExecutingAssembly().GetName().Name);
             // The WebView2 profile lives in the temp folder under the assembly name, so every
             // instance of this app shares one profile and leaves no data beside the executable.
-            CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder, null);
-            await webView21.EnsureCoreWebView2Async(cwv2Environment);
+            try
+            {
+                CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder, null);
+                await webView21.EnsureCoreWebView2Async(cwv2Environment);
+            }
+            catch (Exception ex)
+            {
+                SimpleLogger.SimpleLog.Error(ex.Message, true);
+            }
         }
 
 
@@ -85,13 +92,15 @@ namespace WorshipTime
 
         /// <summary>
         /// This rebuilds one button per song. Tag holds the position in performanceSongs.Values,
-        /// and the prev/next handlers index panSongsList.Controls by that same position. It also
-        /// marks the first song as current, so every resize or delete resets augmentedTitle to the
-        /// first song.
+        /// and the prev/next handlers index panSongsList.Controls by that same position. The song
+        /// shown stays current; once it has left the set, the first song is marked current.
         /// </summary>
         private void PopulateSongsPanel()
         {
+            foreach (Control old in panSongsList.Controls.Cast<Control>().ToList())
+                old.Dispose();
             panSongsList.Controls.Clear();
+            bool shown = performanceSongs.Values.Any(s => s.AugmentedTitle == augmentedTitle);
             Button bt;
             // Button height is 5% of the form height. At a height of 1080, h is 54, so the third
             // button (i = 2) sits at y = 6 + 2 * 54 = 114.
@@ -99,12 +108,12 @@ namespace WorshipTime
             for (int i = 0; i < performanceSongs.Count(); i++)
             {
                 Song song = performanceSongs.Values.ElementAt(i);
-                if (i == 0)
+                if (i == 0 && !shown)
                     augmentedTitle = song.AugmentedTitle;
                 bt = new Button();
                 bt.Text = song.Title;
                 bt.Tag = i;
-                if (i == 0)
+                if (song.AugmentedTitle == augmentedTitle)
                 {
                     bt.ForeColor = Color.White;
                     bt.BackColor = Color.Blue;
@@ -172,6 +181,7 @@ namespace WorshipTime
                 }
                 btScrollDown.BackColor = Color.White;
                 tmScrollDelay.Stop();
+                isScrolling = false;
                 cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
                 cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
                 cbScrollDelay.Enabled = true;
@@ -272,6 +282,7 @@ namespace WorshipTime
         {
             btScrollDown.BackColor = Color.White;
             tmScrollDelay.Stop();
+            isScrolling = false;
             cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
             cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
             cbScrollDelay.Enabled = true;
@@ -287,6 +298,10 @@ namespace WorshipTime
                 tmScrollDelay.Stop();
                 ScrollStop();
                 isScrolling = false;
+                btScrollDown.BackColor = Color.White;
+                cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
+                cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
+                cbScrollDelay.Enabled = true;
             }
             else
             {
@@ -341,6 +356,7 @@ namespace WorshipTime
             }
             btScrollDown.BackColor = Color.White;
             tmScrollDelay.Stop();
+            isScrolling = false;
             cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
             cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
             cbScrollDelay.Enabled = true;
@@ -379,6 +395,7 @@ namespace WorshipTime
             }
             btScrollDown.BackColor = Color.White;
             tmScrollDelay.Stop();
+            isScrolling = false;
             cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
             cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
             cbScrollDelay.Enabled = true;
@@ -392,10 +409,12 @@ namespace WorshipTime
             DialogResult res = MessageBox.Show("Remove current song from list?", "", MessageBoxButtons.YesNo);
             if (res == DialogResult.Yes)
             {
-                // The dictionary is keyed by augmented title. The displayed sheet is not changed,
-                // and the rebuilt panel marks the first song as current.
+                // The dictionary is keyed by augmented title. The rebuilt panel marks the first
+                // song as current, and it is shown.
                 performanceSongs.Remove(augmentedTitle);
                 PopulateSongsPanel();
+                if (panSongsList.Controls.Count > 0)
+                    BtnSong_Click(panSongsList.Controls[0], EventArgs.Empty);
             }
         }
 

@@ -21,9 +21,13 @@ namespace WorshipTime {
       // WebView2 needs a writable user data folder. This one sits in the temp directory, named
       // after the assembly.
       string userDataFolder = Path.Combine(Path.GetTempPath(), Assembly.GetExecutingAssembly().GetName().Name);
-      var env = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-      // Completion raises CoreWebView2InitializationCompleted, which loads the first song.
-      await webView21.EnsureCoreWebView2Async(env);
+      try {
+        var env = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
+        // Completion raises CoreWebView2InitializationCompleted, which loads the first song.
+        await webView21.EnsureCoreWebView2Async(env);
+      } catch(Exception ex) {
+        SimpleLogger.SimpleLog.Error(ex.Message, true);
+      }
     }
 
     string htmlText;
@@ -70,23 +74,27 @@ namespace WorshipTime {
     /// <summary>
     /// Rebuilds one button per song. Tag holds the position in Values, which BtnSong_Click reads
     /// back with ElementAt. The prev/next handlers index Controls the same way, so the panel must
-    /// hold only these buttons, in this order. Each rebuild also highlights the first song and sets
-    /// augmentedTitle to it. An empty set adds nothing and leaves augmentedTitle as it was.
+    /// hold only these buttons, in this order. Each rebuild highlights the song shown, or the first
+    /// song, setting augmentedTitle to it, once the shown one has left the set. An empty set adds
+    /// nothing and leaves augmentedTitle as it was.
     /// </summary>
     private void PopulateSongsPanel() {
+      foreach (Control old in panSongsList.Controls.Cast<Control>().ToList())
+        old.Dispose();
       panSongsList.Controls.Clear();
+      bool shown = performanceSongs.Values.Any(song => song.AugmentedTitle == augmentedTitle);
       Button btn;
       // Button height is 5% of the form height, e.g. 1080 → 54 px, so button i sits at top 6 +
       // 54·i.
       int height = (5 * this.Height) / 100;
       for (int i = 0; i < performanceSongs.Count(); i++) {
         Song s = performanceSongs.Values.ElementAt(i);
-        if (i == 0)
+        if (i == 0 && !shown)
           augmentedTitle = s.AugmentedTitle;
         btn = new Button();
         btn.Text = s.Title;
         btn.Tag = i;
-        if (i == 0) {
+        if (s.AugmentedTitle == augmentedTitle) {
           btn.ForeColor = Color.White;
           btn.BackColor = Color.Blue;
         }
@@ -148,6 +156,7 @@ namespace WorshipTime {
         // Switching song cancels any countdown and restores the delay box from the saved setting.
         btScrollDown.BackColor = Color.White;
         tmScrollDelay.Stop();
+        isScrolling = false;
         cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
         cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
         cbScrollDelay.Enabled = true;
@@ -169,6 +178,7 @@ namespace WorshipTime {
     private void btScrollTop_Click(object sender, EventArgs e) {
       btScrollDown.BackColor = Color.White;
       tmScrollDelay.Stop();
+      isScrolling = false;
       cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
       cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
       cbScrollDelay.Enabled = true;
@@ -183,6 +193,10 @@ namespace WorshipTime {
         tmScrollDelay.Stop();
         ScrollStop();
         isScrolling = false;
+        btScrollDown.BackColor = Color.White;
+        cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
+        cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
+        cbScrollDelay.Enabled = true;
       } else {
         isScrolling = true;
         btScrollDown.BackColor = Color.LightBlue;
@@ -231,6 +245,7 @@ namespace WorshipTime {
 
       btScrollDown.BackColor = Color.White;
       tmScrollDelay.Stop();
+      isScrolling = false;
       cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
       cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
       cbScrollDelay.Enabled = true;
@@ -269,6 +284,7 @@ namespace WorshipTime {
 
       btScrollDown.BackColor = Color.White;
       tmScrollDelay.Stop();
+      isScrolling = false;
       cbScrollDelay.Text = Properties.Settings.Default.ScrollDelayChordsheet.ToString();
       cbScrollDelay.DropDownStyle = ComboBoxStyle.DropDownList;
       cbScrollDelay.Enabled = true;
@@ -286,6 +302,8 @@ namespace WorshipTime {
         performanceSongs.Remove(augmentedTitle);
 
         PopulateSongsPanel();
+        if (panSongsList.Controls.Count > 0)
+          BtnSong_Click(panSongsList.Controls[0], EventArgs.Empty);
       }
     }
 

@@ -119,8 +119,15 @@ namespace WorshipTime
             // The browser profile lives in a temp subfolder named after the assembly, so every run
             // of this program reuses the same profile.
             string userDataFolder = Path.Combine(Path.GetTempPath(), System.Reflection.Assembly.GetExecutingAssembly().GetName().Name);
-            CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-            await webView21.EnsureCoreWebView2Async(cwv2Environment);
+            try
+            {
+                CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
+                await webView21.EnsureCoreWebView2Async(cwv2Environment);
+            }
+            catch (Exception ex)
+            {
+                SimpleLogger.SimpleLog.Error(ex.Message, true);
+            }
         }
 
         private void webView21_CoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)

@@ -4,6 +4,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -44,10 +46,17 @@ namespace WorshipTime
 
             // Set custom user data folder
             string userDataFolder = Path.Combine(Path.GetTempPath(), Assembly.GetExecutingAssembly().GetName().Name);
-            var cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
+            try
+            {
+                var cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
 
-            await webView21.EnsureCoreWebView2Async(cwv2Environment);
-            webView21.CoreWebView2.FrameCreated += CoreWebView2_FrameCreated;
+                await webView21.EnsureCoreWebView2Async(cwv2Environment);
+                webView21.CoreWebView2.FrameCreated += CoreWebView2_FrameCreated;
+            }
+            catch (Exception ex)
+            {
+                SimpleLogger.SimpleLog.Error(ex.Message, true);
+            }
 
             waitForChordsTimer.Interval = 3000;
             waitForChordsTimer.Tick += WaitForChordsTimer_Tick;
@@ -81,7 +90,7 @@ namespace WorshipTime
         private async void Frame_DOMContentLoaded(object sender, CoreWebView2DOMContentLoadedEventArgs e)
         {
             CoreWebView2Frame frame = sender as CoreWebView2Frame;
-            html = await frame.ExecuteScriptAsync("document.getElementById('ChordSheetViewerContainer').innerHtml;");
+            html = await frame.ExecuteScriptAsync("document.getElementById('ChordSheetViewerContainer').innerHTML;");
         }
 
         private async void SampleFrame_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
@@ -122,7 +131,7 @@ namespace WorshipTime
             else if (webView21.CoreWebView2.Source.Contains("viewchordsheet"))
             {
                 waitForChordsTimer.Start();
-                webView21.CoreWebView2.ExecuteScriptAsync(@"document.getElementById('chordSheetDownloadButton').innerHtml='4');");
+                webView21.CoreWebView2.ExecuteScriptAsync(@"document.getElementById('chordSheetDownloadButton').innerHtml='4';");
             }
         }
 
@@ -152,7 +161,7 @@ namespace WorshipTime
                 if (Properties.Settings.Default.CcliUsername.Length > 0)
                 {
                     await webView21.ExecuteScriptAsync("document.getElementById('EmailAddress').value = " + JsonConvert.SerializeObject(Properties.Settings.Default.CcliUsername) + ";");
-                    await webView21.ExecuteScriptAsync("document.getElementById('Password').value = " + JsonConvert.SerializeObject(Properties.Settings.Default.CcliPassword) + ";");
+                    await webView21.ExecuteScriptAsync("document.getElementById('Password').value = " + JsonConvert.SerializeObject(StoredPassword()) + ";");
                     if (!html.Contains("persists"))
                         webView21.CoreWebView2.ExecuteScriptAsync("document.getElementById('sign-in').click()");
                     // Register the event handler for the login button
@@ -221,7 +230,8 @@ namespace WorshipTime
                 if (IsSignInSource(e.Source))
                 {
                     Properties.Settings.Default.CcliUsername = jsonObject.Username;
-                    Properties.Settings.Default.CcliPassword = jsonObject.Password;
+                    // Saved protected for the current Windows user, not as plain text.
+                    Properties.Settings.Default.CcliPassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(jsonObject.Password), null, DataProtectionScope.CurrentUser));
                     Properties.Settings.Default.Save();
                 }
             }
@@ -233,6 +243,22 @@ namespace WorshipTime
                 html = Regex.Unescape(html);
                 html = html.Substring(1, html.Length - 2);
                 m_parent.doDyslexiaMode(html);
+            }
+        }
+
+        /// <summary>
+        /// The saved password, unprotected for the current user. A password saved as plain text
+        /// before it was protected is used as it is.
+        /// </summary>
+        private static string StoredPassword()
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Properties.Settings.Default.CcliPassword), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return Properties.Settings.Default.CcliPassword;
             }
         }
 

@@ -43,8 +43,15 @@ namespace WorshipTime
             webView21.SourceChanged += webView21_SourceChanged;
 
             string userDataFolder = Path.Combine(Path.GetTempPath(), Assembly.GetExecutingAssembly().GetName().Name);
-            var cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-            await webView21.EnsureCoreWebView2Async(cwv2Environment);
+            try
+            {
+                var cwv2Environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
+                await webView21.EnsureCoreWebView2Async(cwv2Environment);
+            }
+            catch (Exception ex)
+            {
+                SimpleLogger.SimpleLog.Error(ex.Message, true);
+            }
         }
 
         private void webView21_SourceChanged(object sender, CoreWebView2SourceChangedEventArgs e)
@@ -98,7 +105,6 @@ namespace WorshipTime
                 {
                     using (var client = new WebClient())
                         client.DownloadFile(link, file);
-                    ChordPro.Title = ChordPro.Author = ChordPro.Copyright = "";
                     ChordPro.parseChordpro(file);
                     m_parent.StoreSong(SongFromChordPro(Path.GetFileNameWithoutExtension(file)), true);
                 }

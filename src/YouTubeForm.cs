@@ -88,11 +88,15 @@ namespace WorshipTime {
 
 		private async void InitializeBrowser() {
 			// The user data folder sits under the temp path and is named after the assembly, so
-			// all instances share it. This method keeps running after the constructor returns, and
-			// a failure after the first await is not caught by the constructor's try block.
+			// all instances share it. This method keeps running after the constructor returns, so
+			// it logs its own failures; the constructor's try block does not see them.
 			string userDataFolder = Path.Combine(Path.GetTempPath(), Assembly.GetExecutingAssembly().GetName().Name);
-			CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(userDataFolder: userDataFolder);
-			await webView21.EnsureCoreWebView2Async(cwv2Environment);
+			try {
+				CoreWebView2Environment cwv2Environment = await CoreWebView2Environment.CreateAsync(userDataFolder: userDataFolder);
+				await webView21.EnsureCoreWebView2Async(cwv2Environment);
+			} catch(Exception ex) {
+				SimpleLogger.SimpleLog.Error(ex.Message, true);
+			}
 		}
 
 		internal void PlayPause() {

@@ -49,6 +49,9 @@ namespace WorshipTime.Tests
 
             Ui.Run(() => ((Button)list.Controls[1]).PerformClick());
             Assert.Contains("Beta chords", Ui.Run(() => sheet.DocumentHtml));
+            // A resize keeps the song shown current, so next goes on from it.
+            Ui.Run(() => view.Width -= 10);
+            Assert.Equal(System.Drawing.Color.Blue, Ui.Run(() => list.Controls[1].BackColor));
             Ui.Run(() => next.PerformClick());
             Ui.Run(() => { Assert.Contains("Gamma chords", sheet.DocumentHtml); Assert.False(next.Visible); Assert.True(previous.Visible); });
             Ui.Run(() => { previous.PerformClick(); previous.PerformClick(); });

@@ -140,9 +140,22 @@ namespace WorshipTime.Tests
         [Fact]
         public void PreviewShowsThePartAndTheWholeSongAndIsBlackWithoutAnItem()
         {
-            Form1 form = Ui.StartProgram();
-            AddToMeeting(form, MakeSong("Holy Holy", "Holy holy holy|Lord God almighty", "Early in the morning"), MakeSong("Rock of Ages", "Rock of ages cleft for me"));
-            Ui.Run(() => { form.songsCombo.SelectedIndex = 0; form.versesCombo.SelectedIndex = 1; });
+            // Under a culture that writes 2,3 the saved sizes still read as 2.3 and the page keeps CSS numbers.
+            // The UI thread's work runs in the culture of the thread that hands it over.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Form1 form;
+            try
+            {
+                form = Ui.StartProgram();
+                AddToMeeting(form, MakeSong("Holy Holy", "Holy holy holy|Lord God almighty", "Early in the morning"), MakeSong("Rock of Ages", "Rock of ages cleft for me"));
+                Ui.Run(() => { form.songsCombo.SelectedIndex = 0; form.versesCombo.SelectedIndex = 1; });
+                Assert.Contains("font-size: 2.3em", Ui.Run(() => form.previewBrowser.webView21.DocumentHtml));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             Ui.Run(() =>
             {
                 Assert.Contains("Early in the morning", form.previewBrowser.webView21.DocumentHtml);
@@ -158,6 +171,8 @@ namespace WorshipTime.Tests
                 Assert.False(form.songFullPreview.webView21.Visible);
                 Assert.Contains("background-color: black", form.previewBrowser.webView21.DocumentHtml);
                 Assert.DoesNotContain("Rock of ages", form.previewBrowser.webView21.DocumentHtml);
+                // With no item the next-part button has no part to show.
+                Ui.Call(form, "showSongPartButton_click", null, EventArgs.Empty);
             });
         }
 

@@ -49,6 +49,8 @@ namespace WorshipTime.Tests
                 Assert.Equal(new[] { "Grace alone can save", "Mercy flows" }, grace.Items["Verse 1"]);
                 Assert.Contains("songDisplay", grace.ChordsData);
                 Assert.Equal(new[] { "We will walk", "In the light" }, form.g_songs["Walk In The Light"].Items["Part 1"]);
+                // The second file names no writer: the first file's does not carry over.
+                Assert.Equal("", form.g_songs["Walk In The Light"].Author);
                 Assert.Contains("Grace Alone", form.g_SongsInDatabase);
             });
 
@@ -82,6 +84,20 @@ namespace WorshipTime.Tests
             Ui.Run(() => form.ProcessDocument(sheet));
             Assert.Contains("[D]Be still", Ui.Run(() => form.g_songs["Be Still"].ChordsData));
             Assert.Null(Ui.Run(() => form.g_songs["Morning Has Broken"].ChordsData));
+
+            // Signing in keeps the account for the next visit, with the password not in plain text in the settings file.
+            Ui.Run(() =>
+            {
+                form.songSelect.webView21.Source = new Uri("https://profile.ccli.com/account/signin");
+                form.songSelect.webView21.PostWebMessage("{\"Username\":\"team@example.org\",\"Password\":\"Secret-Pass-42\"}");
+            });
+            Assert.Equal("team@example.org", Ui.Run(() => Properties.Settings.Default.CcliUsername));
+            string saved = Ui.Run(() => Properties.Settings.Default.CcliPassword);
+            Assert.NotEqual("Secret-Pass-42", saved);
+            Assert.Equal("Secret-Pass-42", System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(saved), null, System.Security.Cryptography.DataProtectionScope.CurrentUser)));
+            string[] settingsFiles = Directory.GetFiles(Ui.Home, "user.config", SearchOption.AllDirectories);
+            Assert.NotEmpty(settingsFiles);
+            Assert.All(settingsFiles, f => Assert.DoesNotContain("Secret-Pass-42", File.ReadAllText(f)));
         }
 
         /// <summary>Clicks the YouTube button and answers the link and title box.</summary>
