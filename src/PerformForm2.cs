@@ -74,9 +74,9 @@ namespace WorshipTime {
     /// <summary>
     /// Rebuilds one button per song. Tag holds the position in Values, which BtnSong_Click reads
     /// back with ElementAt. The prev/next handlers index Controls the same way, so the panel must
-    /// hold only these buttons, in this order. Each rebuild highlights the song shown, or the first
-    /// song, setting augmentedTitle to it, once the shown one has left the set. An empty set adds
-    /// nothing and leaves augmentedTitle as it was.
+    /// hold only these buttons, in this order. Each rebuild keeps the song shown highlighted; once
+    /// it has left the set, the first song is highlighted and augmentedTitle set to it. An empty
+    /// set adds nothing and leaves augmentedTitle as it was.
     /// </summary>
     private void PopulateSongsPanel() {
       foreach (Control old in panSongsList.Controls.Cast<Control>().ToList())

@@ -256,7 +256,7 @@ namespace WorshipTime
             {
                 return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Properties.Settings.Default.CcliPassword), null, DataProtectionScope.CurrentUser));
             }
-            catch (Exception)
+            catch
             {
                 return Properties.Settings.Default.CcliPassword;
             }
