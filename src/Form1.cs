@@ -65,7 +65,7 @@ namespace WorshipTime
         private PerformForm pf;
         private PerformForm2 pf2;
 
-        internal MediaPlayer4 mediaPreviewDisplay = new MediaPlayer4();
+        internal MediaPlayerPreview mediaPreviewDisplay = new MediaPlayerPreview();
         internal MediaPlayer3 mediaDisplay = new MediaPlayer3();
 
         // The song database and the meeting file (the running order kept between restarts).

@@ -11,7 +11,7 @@ using WorshipTime.Properties;
 
 namespace WorshipTime
 {
-    class MediaPlayer4 : UserControl
+    class MediaPlayerPreview : UserControl
     {
         internal string mediaFile;
 
@@ -30,7 +30,7 @@ namespace WorshipTime
         Button pauseButton = new Button();
         string openedFile;
 
-        internal MediaPlayer4()
+        internal MediaPlayerPreview()
         {
             VideoPanel.Dock = DockStyle.Fill;
             Controls.Add(VideoPanel);
