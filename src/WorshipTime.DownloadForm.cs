@@ -30,8 +30,8 @@ namespace WorshipTime
 
             progressBar = new ProgressBar()
             {
-                Width = (int)(450),
-                Height = (int)(35),
+                Width = 450,
+                Height = 35,
                 Left = 5,
                 Top = 5,
                 Style = ProgressBarStyle.Continuous
