@@ -64,12 +64,12 @@ namespace WorshipTime
 		/// Initializes a new instance of the <see cref="BibleForm"/> class.
 		/// </summary>
 		/// <param name="parent">The reference to the parent form.</param>
-		/// <param name="ytLink">Contains HTML text so the name is a vestige.</param>
+		/// <param name="htmlText">The HTML to be displayed.</param>
 		/// <param name="backgroundImage">Path to image file to use as a background if any.</param>
-		public BibleForm(Form1 parent, string ytLink, string backgroundImage)
+		public BibleForm(Form1 parent, string htmlText, string backgroundImage)
 		{
 			m_parent = parent;
-			html = ytLink;
+			html = htmlText;
 			background = backgroundImage;
 			try
 			{
