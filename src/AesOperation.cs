@@ -25,9 +25,9 @@ namespace WorshipTime
 
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
-                    using (CryptoStream cryptoStream = new CryptoStream((Stream)memoryStream, encryptor, CryptoStreamMode.Write))
+                    using (CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write))
                     {
-                        using (StreamWriter streamWriter = new StreamWriter((Stream)cryptoStream, Encoding.UTF8))
+                        using (StreamWriter streamWriter = new StreamWriter(cryptoStream, Encoding.UTF8))
                         {
                             streamWriter.Write(plainText);
                         }
@@ -61,9 +61,9 @@ namespace WorshipTime
 
                 using (MemoryStream memoryStream = new MemoryStream(cipherBytes))
                 {
-                    using (CryptoStream cryptoStream = new CryptoStream((Stream)memoryStream, decryptor, CryptoStreamMode.Read))
+                    using (CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
                     {
-                        using (StreamReader streamReader = new StreamReader((Stream)cryptoStream, Encoding.UTF8))
+                        using (StreamReader streamReader = new StreamReader(cryptoStream, Encoding.UTF8))
                         {
                             result = streamReader.ReadToEnd();
                         }

@@ -15,7 +15,7 @@ namespace WorshipTime
 			else if (control.InvokeRequired)
 			{
 				// Queues the action and returns before it runs.
-				control.BeginInvoke((Delegate)action);
+				control.BeginInvoke(action);
 			}
 			else
 				action();
